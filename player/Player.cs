@@ -97,9 +97,12 @@ public static class Player
 			Renderer renderer = o.GetComponent<Renderer>();
 			Console.WriteLine(o.name + " at " + o.transform.position + " rotation " + o.transform.rotation + (renderer != null ? " colour " + renderer.material.color : ""));
 			foreach (Component c in o.components.Where(c => !(c is Transform || c is Renderer)))
-				foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.DeclaringType != typeof(UnityEngine.Object) && f.DeclaringType != typeof(Component)))
+				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType != typeof(UnityEngine.Object) && f.DeclaringType != typeof(Component)))
 					Console.WriteLine("  " + c.GetType().Name + "." + f.Name + " = " + Format(f.GetValue(c)));
 		}
+		// The scripts' statics outlive a scene, as MainMenuController.multiplayer does.
+		foreach (FieldInfo f in typeof(TextManager).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static)))
+			Console.WriteLine("static " + f.DeclaringType.Name + "." + f.Name + " = " + Format(f.GetValue(null)));
 	}
 
 	static string Format(object value)
