@@ -93,7 +93,7 @@ public class MainMenuController : MonoBehaviour
 		// Slides buttons from off-screen to x = 800, leaving a 175-wide button ending at 975.
 		options.Add("from", 1024);
 		options.Add("to", 800);
-		options.Add("time", 0.6f);
+		options.Add("time", banimation ? 0.6f : 0f);
 		options.Add("easetype", "easeOutBounce");
 		options.Add("onupdatetarget", gameObject);
 		options.Add("onupdate", "newPosX");
@@ -105,7 +105,7 @@ public class MainMenuController : MonoBehaviour
 		Hashtable options = new Hashtable();
 		options.Add("from", 800);
 		options.Add("to", 1024);
-		options.Add("time", 0.6f);
+		options.Add("time", banimation ? 0.6f : 0f);
 		options.Add("easetype", "easeOutBounce");
 		// After sliding out, OnComplete switches to the options page (state 2).
 		options.Add("oncomplete", "OnComplete");
@@ -117,23 +117,24 @@ public class MainMenuController : MonoBehaviour
 	public virtual void MenuPrincipal()
 	{
 		if (GUI.Button(new Rect(positionX, 280, 175, 55), LocalizedText.GetText("sologame"))) {
-			audio.PlayOneShot(BTSound);
+			if (bsound) audio.PlayOneShot(BTSound);
 			Lib.test();
 			multiplayer = false;
 			Debug.Log("fin menu");
 			Application.LoadLevel("JS");
 		}
 		if (GUI.Button(new Rect(positionX, 350, 175, 55), LocalizedText.GetText("multiplayer"))) {
-			audio.PlayOneShot(BTSound);
+			if (bsound) audio.PlayOneShot(BTSound);
 			multiplayer = true;
 			Application.LoadLevel("JS");
 		}
 		if (GUI.Button(new Rect(positionX, 420, 175, 55), LocalizedText.GetText("options"))) {
-			audio.PlayOneShot(BTSound);
+			if (bsound) audio.PlayOneShot(BTSound);
 			ChangeStateout();
 		}
 		if (GUI.Button(new Rect(positionX, 490, 175, 55), LocalizedText.GetText("quit"))) {
-			audio.PlayOneShot(BTSound);
+			if (bsound) audio.PlayOneShot(BTSound);
+			Application.Quit();
 		}
 	}
 
@@ -143,15 +144,19 @@ public class MainMenuController : MonoBehaviour
 		int x = positionX - 100;
 		GUI.Label(new Rect(x - 150, 280, 140, 55), LocalizedText.GetText("animations"));
 		if (GUI.Button(new Rect(x, 280, 80, 55), "<")) {
+			banimation = !banimation;
 		}
-		GUI.Label(new Rect(x + 90, 280, 120, 55), LocalizedText.GetText("yes"));
+		GUI.Label(new Rect(x + 90, 280, 120, 55), LocalizedText.GetText(banimation ? "yes" : "no"));
 		if (GUI.Button(new Rect(x + 220, 280, 80, 55), ">")) {
+			banimation = !banimation;
 		}
 		GUI.Label(new Rect(x - 150, 350, 140, 55), LocalizedText.GetText("sounds"));
 		if (GUI.Button(new Rect(x, 350, 80, 55), "<")) {
+			bsound = !bsound;
 		}
-		GUI.Label(new Rect(x + 90, 350, 120, 55), LocalizedText.GetText("yes"));
+		GUI.Label(new Rect(x + 90, 350, 120, 55), LocalizedText.GetText(bsound ? "yes" : "no"));
 		if (GUI.Button(new Rect(x + 220, 350, 80, 55), ">")) {
+			bsound = !bsound;
 		}
 		GUI.Label(new Rect(x - 150, 420, 140, 55), LocalizedText.GetText("lang"));
 		if (GUI.Button(new Rect(x, 420, 80, 55), "<")) {
@@ -165,8 +170,7 @@ public class MainMenuController : MonoBehaviour
 			LocalizedText.LoadLanguage(LocalizedText.lang);
 		}
 		if (GUI.Button(new Rect(x + 90, 490, 175, 55), LocalizedText.GetText("return"))) {
-			audio.PlayOneShot(BTSound);
-			ChangeStateout();
+			if (bsound) audio.PlayOneShot(BTSound);
 			ChangeState(1);
 		}
 	}

@@ -19,7 +19,7 @@ public class TextManager
 	
 	public virtual bool LoadLanguage(string bibi)
 	{
-		for (int i = 0; i < 2; i++)
+		for (int i = 0; i < this.tabLang.Length; i++)
 		{
 			string langue = (string)this.tabLang[i];
 			if (langue == bibi)

@@ -5,12 +5,14 @@ using Xunit;
 public class TextManagerTests
 {
 	[Fact]
-	public void LoadsTheShippedFrenchTexts()
+	public void LoadsTheShippedTextsAndTakesEachListedLanguage()
 	{
 		TextManager texts = new TextManager();
 		texts.LoadLanguage("French");
 		Assert.Equal("French", texts.lang);
 		Assert.Equal("Quitter", texts.GetText("quit"));
+		texts.LoadLanguage("Portuguese");
+		Assert.Equal("Portuguese", texts.lang);
 	}
 
 	[Fact]
