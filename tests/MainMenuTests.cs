@@ -81,4 +81,16 @@ public class MainMenuTests
 		Assert.DoesNotContain("PlayOneShot", output.ToString());
 		Assert.Contains("Button \"Solo game\" (800,280,175,55)", GUI.drawn);
 	}
+
+	[Fact]
+	public void PressedButtonSinksThenComesBackAfterTheDelay()
+	{
+		Transform button = GameObject.Find("onePlayerButton").transform;
+		Player.Click(200, 500);
+		Assert.Equal(-0.5f, button.position.y);
+		Player.Wait(1.3f);
+		Assert.Equal(-0.5f, button.position.y);
+		Player.Wait(1.2f);
+		Assert.Equal(0f, button.position.y);
+	}
 }
