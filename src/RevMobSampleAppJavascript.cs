@@ -52,7 +52,7 @@ public class RevMobSampleAppJavaScript : MonoBehaviour
 
 	public virtual void AdDidFail(object adUnitType)
 	{
-	    Debug.Log("[RevMob Sample App - JavaScript] Ad did received");
+	    Debug.Log("[RevMob Sample App - JavaScript] Ad did fail");
 	}
 	
 	public virtual void AdDisplayed(object adUnitType)

@@ -46,3 +46,16 @@ public class AIObjectTests
 		Assert.Equal("8,8", ai.FireCPU(grid).ToString());
 	}
 }
+
+public class RecordTests
+{
+	[Fact]
+	public void BoatAndPlayerRecordsKeepWhatTheyAreGiven()
+	{
+		BoatObject boat = new BoatObject(3, 2, "cruiser", 1, 2, 3, 4, 5, 6, 7);
+		Assert.Equal(("cruiser", 3, 2, 7, -1, 0), (boat.getname(), boat.gettype(), boat.nblife, boat.id, boat.posx, boat.orientation));
+		Assert.Equal((1f, 2f, 3f, 4f, 5f, 6f), (boat.decalxh, boat.decalyh, boat.decalzh, boat.decalxv, boat.decalyv, boat.decalzv));
+		PlayerObject player = new PlayerObject("ann", 2, 1, "127.0.0.1", 30);
+		Assert.Equal(("ann", 2, 1, "127.0.0.1", 30), (player.name, player.state, player.num, player.ip, player.getjeton()));
+	}
+}

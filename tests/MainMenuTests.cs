@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -72,13 +70,12 @@ public class MainMenuTests
 		OpenOptions();
 		Player.Click(950, 370);
 		Player.Click(950, 300);
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		Player.Click(850, 510);
-		Engine.Frame();
-		Console.SetOut(console);
-		Assert.DoesNotContain("PlayOneShot", output.ToString());
+		string log = ShopTests.Log(() =>
+		{
+			Player.Click(850, 510);
+			Engine.Frame();
+		});
+		Assert.DoesNotContain("PlayOneShot", log);
 		Assert.Contains("Button \"Solo game\" (800,280,175,55)", GUI.drawn);
 	}
 
