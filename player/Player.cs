@@ -18,7 +18,11 @@ public static class Player
 		Engine.Frame();
 		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
-			Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+		{
+			// As the engine does, an error in a command or a script is logged and the game goes on.
+			try { Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+			catch (Exception e) { Console.WriteLine(e.GetBaseException().Message); }
+		}
 	}
 
 	static void Run(string[] words)
