@@ -513,24 +513,21 @@ namespace UnityEngine
 			offset = Vector2.zero;
 		}
 
-		static bool Clicked(Rect position, string drawing, out Vector2 point)
+		static void Draw(Rect position, string drawing) { drawn.Add(drawing + " " + position); }
+
+		/// <summary>Whether this frame's click falls in the rect, and where, through the matrix and the offsets.</summary>
+		static bool Clicked(Rect position, out Vector2 point)
 		{
-			drawn.Add(drawing + " " + position);
 			point = new Vector2((Input.mousePosition.x - matrix.translation.x) / matrix.scale.x - offset.x,
 				(Screen.height - Input.mousePosition.y - matrix.translation.y) / matrix.scale.y - offset.y);
 			return Input.mouseDown && position.Contains(point);
 		}
 
-		static void Draw(Rect position, string drawing)
-		{
-			Vector2 point;
-			Clicked(position, drawing, out point);
-		}
-
 		public static bool Button(Rect position, string text)
 		{
+			Draw(position, "Button \"" + text + "\"");
 			Vector2 point;
-			return Clicked(position, "Button \"" + text + "\"", out point);
+			return Clicked(position, out point);
 		}
 
 		public static void Label(Rect position, string text) { Draw(position, "Label \"" + text + "\""); }
@@ -563,8 +560,9 @@ namespace UnityEngine
 
 		public static int SelectionGrid(Rect position, int selected, Texture2D[] images, int xCount)
 		{
+			Draw(position, "SelectionGrid " + selected + " of [" + string.Join(", ", images.ToList()) + "]");
 			Vector2 point;
-			if (!Clicked(position, "SelectionGrid " + selected + " of [" + string.Join(", ", images.ToList()) + "]", out point))
+			if (!Clicked(position, out point))
 				return selected;
 			int rows = (images.Length + xCount - 1) / xCount;
 			int cell = (int)((point.y - position.y) / (position.height / rows)) * xCount + (int)((point.x - position.x) / (position.width / xCount));
