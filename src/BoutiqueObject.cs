@@ -105,7 +105,7 @@ public class BoutiqueObject{
 					t /= inertiaDuration;
 					float v = Mathf.Lerp (scrollVelocity, 0, t);
 					scrollPosition.y += v * Time.deltaTime;
-					if(t>inertiaDuration)	scrollVelocity = 0;
+					if(t>=1)	scrollVelocity = 0;
 	            }
 			}
 			else {

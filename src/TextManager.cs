@@ -105,7 +105,7 @@ public class TextManager
 	public virtual string GetText(string key, string param)
 	{
 		string val = (string)this.textTable[key];
-		// Every '%' is replaced, e.g. "Score %" with "12" gives "Score 12".
-		return val.Replace("%", param);
+		// Every '%' is replaced, e.g. "Score %" with "12" gives "Score 12"; an unknown key gives null.
+		return val?.Replace("%", param);
 	}
 }
