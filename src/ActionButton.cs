@@ -23,12 +23,10 @@ public class ActionButton : MonoBehaviour {
 		
 		print("toucheeeeeeeeeeeeee");
 		Debug.Log("eeee");
-		GameObject muffin= onePlayerButton;
-		
 		Hashtable args = new Hashtable();
 		args.Add("y", -0.5f);
 		args.Add("delay", 1.4f);
-	iTween .MoveFrom (muffin, args);
+	iTween .MoveFrom (onePlayerButton, args);
 		
 	}
 	
