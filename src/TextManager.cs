@@ -8,27 +8,27 @@ public class TextManager
 	private Hashtable textTable;
 	public string filename;
 	public string lang;
-	private object[] tabLang;
+	private string[] tabLang;
 
 	public TextManager()
 	{
 		lang = "English";
-		this.tabLang = new object[] { "English", "French", "Spanish", "Portuguese"};
+		this.tabLang = new string[] { "English", "French", "Spanish", "Portuguese"};
 		Debug.Log("lang:"+this.tabLang[0]);
 	}
 	
-	public virtual bool LoadLanguage(string bibi)
+	public virtual bool LoadLanguage(string language)
 	{
 		for (int i = 0; i < this.tabLang.Length; i++)
 		{
-			string langue = (string)this.tabLang[i];
-			if (langue == bibi)
+			string langue = this.tabLang[i];
+			if (langue == language)
 			{
-				this.lang = bibi;
+				this.lang = language;
 				break;
 			}
 		}
-		TextAsset textFile = (TextAsset)(Resources.Load("Languages/" + bibi, typeof(TextAsset)));
+		TextAsset textFile = (TextAsset)(Resources.Load("Languages/" + language, typeof(TextAsset)));
 		if (this.textTable == null)
 		{
 			this.textTable = new Hashtable();
@@ -68,7 +68,7 @@ public class TextManager
 	{
 		for (int i = 0; i < this.tabLang.Length; i++)
 		{
-			string langue = (string)this.tabLang[i];
+			string langue = this.tabLang[i];
 			Debug.Log(langue + " " + this.lang);
 			if (langue == this.lang)
 			{
@@ -76,20 +76,20 @@ public class TextManager
 				{
 					if (i < this.tabLang.Length - 1)
 					{
-						this.lang = (string)this.tabLang[i + 1];
+						this.lang = this.tabLang[i + 1];
 					}
 					else
 					{
-						this.lang = (string)this.tabLang[0];
+						this.lang = this.tabLang[0];
 					}
 				}
 				else if (i > 0)
 				{
-					this.lang = (string)this.tabLang[i - 1];
+					this.lang = this.tabLang[i - 1];
 				}
 				else
 				{
-					this.lang = (string)this.tabLang[this.tabLang.Length - 1];
+					this.lang = this.tabLang[this.tabLang.Length - 1];
 				}
 				break;
 			}
