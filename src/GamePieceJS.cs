@@ -83,12 +83,10 @@ public class GamePieceJS : MonoBehaviour
 
     public virtual void Update()
     {
-        bool cl = true;
         if (Input.touchCount > 0)
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
             RaycastHit hit;
-            hit = default(RaycastHit);
             GameObject boardObject;
             GameBoardJS board;
             if (Physics.Raycast(ray, out hit))
@@ -97,7 +95,7 @@ public class GamePieceJS : MonoBehaviour
                     this.fingertouch = true;
                     boardObject = GameObject.Find("GameBoard");
                     board = (GameBoardJS)boardObject.GetComponent("GameBoardJS");
-                    Debug.Log(RuntimeServices.op_Addition("state piece:", board.state));
+                    Debug.Log("state piece:" + board.state);
                     // Touch moves only in states 2 and 4; mouse clicks through OnMouseDown are not
                     // gated.
                     if (board.state == 2 || board.state == 4)
@@ -116,7 +114,7 @@ public class GamePieceJS : MonoBehaviour
         else
         {
             // With no touches the flag is cleared, so the next mouse click sends 0.
-            if (this.fingertouch == cl)
+            if (this.fingertouch)
                 this.fingertouch = false;
             if (this.renderer.material.color != this.redColor && this.renderer.material.color != this.blueColor)
             {
@@ -146,7 +144,7 @@ public class GamePieceJS : MonoBehaviour
     {
         GameObject boardObject = GameObject.Find("GameBoard");
         GameBoardJS board = (GameBoardJS)boardObject.GetComponent("GameBoardJS");
-        Debug.Log(RuntimeServices.op_Addition("state moveboat:", board.state));
+        Debug.Log("state moveboat:" + board.state);
         Array position = new Array();
         position.push(this.transform.position.x);
         position.push(this.transform.position.z);

@@ -1,4 +1,4 @@
-// Stand-in for the UnityScript runtime's dynamic Array and Boo's RuntimeServices helpers, which
+// Stand-in for the UnityScript runtime's dynamic Array and Boo's RuntimeServices.UnboxInt32, which
 // the scripts converted from UnityScript call.
 using System;
 using System.Collections.Generic;
@@ -38,7 +38,5 @@ namespace Boo.Lang.Runtime
 	public static class RuntimeServices
 	{
 		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
-
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
 	}
 }
