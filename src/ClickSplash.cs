@@ -45,7 +45,7 @@ public class ClickSplash : MonoBehaviour {
 	public virtual void Click ()
 	{
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-		RaycastHit info = new RaycastHit();
+		RaycastHit info;
 		// The ray reaches at most 500 units; a click with nothing hit within that distance makes
 		// no splash and no sound.
 		if(Physics.Raycast(ray, out info, 500)) {

@@ -51,10 +51,8 @@ public class Unit : MonoBehaviour
 		}
 		this.sinRollEffect = Mathf.Sin(this.rollEffect);
 		// Height swings by ±seaRollCoeff (0.1 by default) around the start height.
-		float num = this.originHeight + this.sinRollEffect * this.seaRollCoeff;
-		var pos = transform.position; pos.y = num;
-        var _transform_position = pos;
-		transform.position = _transform_position;
+		var pos = transform.position; pos.y = this.originHeight + this.sinRollEffect * this.seaRollCoeff;
+		transform.position = pos;
 		// Rotates only by the change since last frame, so the tilt stays sin × seaRollAngle,
 		// between -5 and +5 degrees by default.
 		transform.RotateAround(transform.position, this.rollAxis, this.sinRollEffect * this.seaRollAngle - this.prevRollAngle);
