@@ -167,10 +167,9 @@ public class AIObject{
 			// holds 0.
 			while(true)
 			{
-				// The int overload of Random.Range leaves out its maximum, so this gives 0..8;
-				// Floor does not change the value.
-				tmpy = (int)Mathf.Floor(Random.Range(0,9)); 
-				tmpx = (int)Mathf.Floor(Random.Range(0,9));
+				// The int overload of Random.Range leaves out its maximum, so this gives 0..8.
+				tmpy = Random.Range(0,9); 
+				tmpx = Random.Range(0,9);
 							
 				if(grid[tmpx, tmpy] == 0)	{	start = true;		}
 				
@@ -221,14 +220,14 @@ public class AIObject{
 			// anywhere on the grid.
 			while(true)
 			{
-				orientation = (int)Mathf.Floor(Random.Range(0,2)); 
+				orientation = Random.Range(0,2); 
 			
 				if(orientation == 0)
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,9)); 
+	    			px = Random.Range(0,9); 
 					// A vertical ship runs from py down to py-4, so py starts at 6 or more to keep
 					// py-4 at 0 or above.
-					py = (int)Mathf.Floor(Random.Range(6,9));
+					py = Random.Range(6,9);
 
 					ship = PlaceShip(orientation, px, py, 5, grid);
 					if(ship)
@@ -250,8 +249,8 @@ public class AIObject{
 				{
 	    			// A horizontal ship runs from px to px+4, so px stays in 0..3 and px+4 is at
 	    			// most 8.
-	    			px = (int)Mathf.Floor(Random.Range(0,4)); 
-					py = (int)Mathf.Floor(Random.Range(0,9));
+	    			px = Random.Range(0,4); 
+					py = Random.Range(0,9);
 				
 					ship = PlaceShip(orientation, px, py, 5, grid);
 					if(ship)
@@ -284,12 +283,12 @@ public class AIObject{
 		{	
 			while(true)
 			{
-				orientation = (int)Mathf.Floor(Random.Range(0,2)); 
+				orientation = Random.Range(0,2); 
 			
 				if(orientation == 0)
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,9)); 
-					py = (int)Mathf.Floor(Random.Range(5,9));
+	    			px = Random.Range(0,9); 
+					py = Random.Range(5,9);
 				
 					ship = PlaceShip(orientation, px, py, 4, grid);
 					if(ship)
@@ -306,8 +305,8 @@ public class AIObject{
 				}
 				else
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,5)); 
-					py = (int)Mathf.Floor(Random.Range(0,9));
+	    			px = Random.Range(0,5); 
+					py = Random.Range(0,9);
 				
 					ship = PlaceShip(orientation, px, py, 4, grid);
 					if(ship)
@@ -333,12 +332,12 @@ public class AIObject{
 		{	
 			while(true)
 			{
-				orientation = (int)Mathf.Floor(Random.Range(0,2)); 
+				orientation = Random.Range(0,2); 
 			
 				if(orientation == 0)
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,9)); 
-					py = (int)Mathf.Floor(Random.Range(4,9));
+	    			px = Random.Range(0,9); 
+					py = Random.Range(4,9);
    				
 					ship = PlaceShip(orientation, px, py, 3, grid);
 					if(ship)
@@ -353,8 +352,8 @@ public class AIObject{
 				}
 				else
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,6)); 
-					py = (int)Mathf.Floor(Random.Range(0,9));
+	    			px = Random.Range(0,6); 
+					py = Random.Range(0,9);
 				
 					ship = PlaceShip(orientation, px, py, 3, grid);
 					if(ship)
@@ -382,12 +381,12 @@ public class AIObject{
 			
 			while(true)
 			{
-				orientation = (int)Mathf.Floor(Random.Range(0,2)); 
+				orientation = Random.Range(0,2); 
 				
 				if(orientation == 0)
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,9)); 
-					py = (int)Mathf.Floor(Random.Range(4,9));
+	    			px = Random.Range(0,9); 
+					py = Random.Range(4,9);
 				
 					// This ship gets a length of 3, the same as the nb3 loop above, even though
 					// its counter is nb2.
@@ -404,8 +403,8 @@ public class AIObject{
 				}
 				else
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,6)); 
-					py = (int)Mathf.Floor(Random.Range(0,9));
+	    			px = Random.Range(0,6); 
+					py = Random.Range(0,9);
 					
 					ship = PlaceShip(orientation, px, py, 3, grid);
 					if(ship)
@@ -432,12 +431,12 @@ public class AIObject{
 		{	
 			while(true)
 			{
-				orientation = (int)Mathf.Floor(Random.Range(0,2)); 
+				orientation = Random.Range(0,2); 
 			
 				if(orientation == 0)
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,9)); 
-					py = (int)Mathf.Floor(Random.Range(3,9));
+	    			px = Random.Range(0,9); 
+					py = Random.Range(3,9);
 
 					// nb1 ships have a length of 2. The vertical start is 3..8, which still keeps
 					// py-1 in range.
@@ -453,8 +452,8 @@ public class AIObject{
 				}
 				else
 				{
-	    			px = (int)Mathf.Floor(Random.Range(0,7)); 
-					py = (int)Mathf.Floor(Random.Range(0,9));
+	    			px = Random.Range(0,7); 
+					py = Random.Range(0,9);
 				
 					ship = PlaceShip(orientation, px, py, 2, grid);
 					if(ship)
