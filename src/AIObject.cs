@@ -75,52 +75,52 @@ public class AIObject{
 						tmpy = q;
 						tmpx = i;
 						
-						bool eastkk = false;		// 1
-						bool westkk = false;		// 2
-						bool northkk = false;		// 3
-						bool souttkk = false;		// 4
+						bool eastOpen = false;		// 1
+						bool westOpen = false;		// 2
+						bool northOpen = false;		// 3
+						bool southOpen = false;		// 4
 						
-						bool eastiz = false;		// 1
-						bool westiz = false;		// 2
-						bool northiz = false;		// 3
-						bool souttiz = false;		// 4
+						bool eastHit = false;		// 1
+						bool westHit = false;		// 2
+						bool northHit = false;		// 3
+						bool southHit = false;		// 4
 					
 						
 						// The bounds tests come before the neighbour reads. Without them, a hit on
 						// an edge cell would index outside the 9×9 grid.
-						if(i > 0)	{	westkk = (grid[i-1,q] == 0);		}		// 2
-						if(i < x-1)	{	eastkk = (grid[i+1,q] == 0);		}		// 1
-						if(q > 0)	{	northkk = (grid[i,q-1] == 0);		}		// 3
-						if(q < y-1)	{	souttkk = (grid[i,q+1] == 0);		}		// 4
+						if(i > 0)	{	westOpen = (grid[i-1,q] == 0);		}		// 2
+						if(i < x-1)	{	eastOpen = (grid[i+1,q] == 0);		}		// 1
+						if(q > 0)	{	northOpen = (grid[i,q-1] == 0);		}		// 3
+						if(q < y-1)	{	southOpen = (grid[i,q+1] == 0);		}		// 4
 						
 						if(j == 0)
 						{
-							if(i > 0)	{	westiz = (grid[i-1,q] == 1);		}		// 2
-							if(i < x-1)	{	eastiz = (grid[i+1,q] == 1);		}		// 1
-							if(q > 0)	{	northiz = (grid[i,q-1] == 1);		}		// 3
-							if(q < y-1)	{	souttiz = (grid[i,q+1] == 1);		}		// 4
+							if(i > 0)	{	westHit = (grid[i-1,q] == 1);		}		// 2
+							if(i < x-1)	{	eastHit = (grid[i+1,q] == 1);		}		// 1
+							if(q > 0)	{	northHit = (grid[i,q-1] == 1);		}		// 3
+							if(q < y-1)	{	southHit = (grid[i,q+1] == 1);		}		// 4
 							
 							// Example: hits at (3,4) and (3,5). At (3,4) the cell below is also a
 							// hit, so if (3,3) is open the shot goes to (3,3), continuing the
 							// line.
-							if(northkk && souttiz)
+							if(northOpen && southHit)
 							{
 								tmpy = q-1;
 								start = true;
 							}
-							else if(souttkk && northiz)
+							else if(southOpen && northHit)
 							{
 								tmpy = q+1;
 								start = true;
 							}
-							else if(westkk && eastiz)
+							else if(westOpen && eastHit)
 							{
 								tmpx = i-1;
 								start = true;
 							}
-							else if(eastkk)
+							else if(eastOpen)
 							{
-								if(westiz)
+								if(westHit)
 								{
 									tmpx = i+1;
 									start = true;
@@ -129,22 +129,22 @@ public class AIObject{
 						}
 						else
 						{
-							if(northkk)
+							if(northOpen)
 							{
 								tmpy = q-1;
 								start = true;
 							}
-							else if(souttkk)
+							else if(southOpen)
 							{
 								tmpy = q+1;
 								start = true;
 							}
-							else if(westkk)
+							else if(westOpen)
 							{
 								tmpx = i-1;
 								start = true;
 							}
-							else if(eastkk)
+							else if(eastOpen)
 							{
 								tmpx = i+1;
 								start = true;
