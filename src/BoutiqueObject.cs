@@ -144,7 +144,7 @@ public class BoutiqueObject{
 	}
 	
 	/// <summary>
-	/// Raises the GU event.
+	/// Draws the shop: its title box and its window.
 	/// </summary>
 	public virtual void AfficheBoutique() {
 	GUI.Box(new Rect(30,0,430,60), "Gazs      Boats      Rockets     Tirs");
